@@ -1,0 +1,26 @@
+using UnityEngine;
+using UnityEngine.UI.ProceduralImage;
+
+[ModifierID("Uniform")]
+public class UniformModifier : ProceduralImageModifier
+{
+	[SerializeField]
+	private float radius;
+
+	public float Radius
+	{
+		get { return radius; }
+		set
+		{
+			radius = value;
+			_Graphic.SetVerticesDirty();
+		}
+	}
+
+	public override Vector4 CalculateRadius(Rect imageRect)
+	{
+		// All four corners get the same radius whatever the image size.
+		float r = radius;
+		return new Vector4(r, r, r, r);
+	}
+}
