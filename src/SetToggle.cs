@@ -28,6 +28,9 @@ public class SetToggle : MonoBehaviour {
 
     public Text text;
 
+    // The latest fade started on each group.
+    private Dictionary<CanvasGroup, object> fades = new Dictionary<CanvasGroup, object>();
+
     /// <summary>
     /// item fades in and item2 fades out. Values 0 to 16 map to cg1 to cg17; any other value starts
     /// no fade on that side. Page 0 also fades the text.
@@ -168,7 +171,7 @@ public class SetToggle : MonoBehaviour {
     /// <summary>
     /// Moves a group's alpha from its current value to endValue over duration seconds. A fade-in
     /// enables the object before the first step, and a fade-out disables it only after the last
-    /// step, so it stays visible while fading.
+    /// step, so it stays visible while fading. A newer fade on the same group stops this one.
     /// </summary>
     public IEnumerator SpriteFade(CanvasGroup sr, float endValue, float duration, bool activate)
     {
@@ -178,6 +181,8 @@ public class SetToggle : MonoBehaviour {
         }
        
 
+        object fade = new object();
+        fades[sr] = fade;
         float elapsedTime = 0;
         float startValue = sr.alpha;
 
@@ -193,6 +198,8 @@ public class SetToggle : MonoBehaviour {
            
             // Yields once per frame so each step uses that frame's deltaTime.
             yield return null;
+            if (fades[sr] != fade)
+                yield break;
            
         }
         if (activate != true)

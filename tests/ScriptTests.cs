@@ -75,6 +75,15 @@ public class ScriptTests
 			}
 			Assert.Equal(shown == 0 ? 1 : 0, toggle.text.color.a);
 		}
+
+		// Away to page 1 and back before the fades end: page 0 stays shown.
+		toggle.SetPanel(1, 0);
+		Host.Frame(1 / 60f);
+		toggle.SetPanel(0, 1);
+		Frames();
+		Assert.True(pages[0].gameObject.activeSelf);
+		Assert.Equal(1, pages[0].alpha);
+		Assert.False(pages[1].gameObject.activeSelf);
 	}
 
 	[Fact]
