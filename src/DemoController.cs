@@ -12,7 +12,7 @@ public class DemoController : MonoBehaviour
 
 	public void Move(int count)
 	{
-		m_Demos[_currentDemo].gameObject.SetActive(false);
+		m_Demos[_currentDemo].SetActive(false);
 		_currentDemo += count;
 
 		// The index wraps both ways, so stepping back from the first demo shows the last.
@@ -21,6 +21,6 @@ public class DemoController : MonoBehaviour
 		if (_currentDemo >= m_Demos.Length)
 			_currentDemo = 0;
 
-		m_Demos[_currentDemo].gameObject.SetActive(true);
+		m_Demos[_currentDemo].SetActive(true);
 	}
 }

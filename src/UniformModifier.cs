@@ -20,7 +20,6 @@ public class UniformModifier : ProceduralImageModifier
 	public override Vector4 CalculateRadius(Rect imageRect)
 	{
 		// All four corners get the same radius whatever the image size.
-		float r = radius;
-		return new Vector4(r, r, r, r);
+		return new Vector4(radius, radius, radius, radius);
 	}
 }

@@ -213,11 +213,6 @@ namespace UnityEngine
 			AddComponent<RectTransform>();
 		}
 
-		public GameObject gameObject
-		{
-			get { return this; }
-		}
-
 		public Transform transform
 		{
 			get { return (Transform)components[0]; }
