@@ -32,14 +32,14 @@ public class SetToggle : MonoBehaviour {
     private Dictionary<CanvasGroup, object> fades = new Dictionary<CanvasGroup, object>();
 
     /// <summary>
-    /// item fades in and item2 fades out. Values 0 to 16 map to cg1 to cg17; any other value starts
-    /// no fade on that side. Page 0 also fades the text.
+    /// pageIn fades in and pageOut fades out. Values 0 to 16 map to cg1 to cg17; any other value
+    /// starts no fade on that side. Page 0 also fades the text.
     /// </summary>
-    public void SetPanel(int item,int item2) {
+    public void SetPanel(int pageIn,int pageOut) {
 
-        Debug.Log(item.ToString()+" "+item2.ToString());
+        Debug.Log(pageIn.ToString()+" "+pageOut.ToString());
 
-        switch (item) {
+        switch (pageIn) {
 
             case 0:
                 StartCoroutine(SpriteFade(cg1, 1, 0.2f, true));
@@ -105,7 +105,7 @@ public class SetToggle : MonoBehaviour {
 
         }
 
-        switch (item2) {
+        switch (pageOut) {
             
             case 0:
                 StartCoroutine(SpriteFade(cg1, 0, 0.2f,false));
@@ -173,18 +173,18 @@ public class SetToggle : MonoBehaviour {
     /// enables the object before the first step, and a fade-out disables it only after the last
     /// step, so it stays visible while fading. A newer fade on the same group stops this one.
     /// </summary>
-    public IEnumerator SpriteFade(CanvasGroup sr, float endValue, float duration, bool activate)
+    public IEnumerator SpriteFade(CanvasGroup group, float endValue, float duration, bool activate)
     {
-        if (activate==true)
+        if (activate)
         {
-            sr.gameObject.SetActive(activate);
+            group.gameObject.SetActive(activate);
         }
        
 
         object fade = new object();
-        fades[sr] = fade;
+        fades[group] = fade;
         float elapsedTime = 0;
-        float startValue = sr.alpha;
+        float startValue = group.alpha;
 
         // The last step may pass duration, but Lerp clamps t to 1, so alpha lands exactly on
         // endValue. At 60 fps a 0.2 s fade takes about 12 frames. With a duration of zero the loop
@@ -192,19 +192,17 @@ public class SetToggle : MonoBehaviour {
         while (elapsedTime < duration)
         {
             elapsedTime += Time.deltaTime;
-            float newAlpha = Mathf.Lerp(startValue, endValue, elapsedTime / duration);
-
-            sr.alpha = newAlpha;
+            group.alpha = Mathf.Lerp(startValue, endValue, elapsedTime / duration);
            
             // Yields once per frame so each step uses that frame's deltaTime.
             yield return null;
-            if (fades[sr] != fade)
+            if (fades[group] != fade)
                 yield break;
            
         }
-        if (activate != true)
+        if (!activate)
         {
-            sr.gameObject.SetActive(activate);
+            group.gameObject.SetActive(activate);
         }
 
     }
@@ -212,12 +210,12 @@ public class SetToggle : MonoBehaviour {
     /// <summary>
     /// Runs the same tween on a Text colour's alpha; this object is never enabled or disabled.
     /// </summary>
-    public IEnumerator SpriteFade(Text sr, float endValue, float duration)
+    public IEnumerator SpriteFade(Text label, float endValue, float duration)
     {
        
 
         float elapsedTime = 0;
-        float startValue = sr.color.a;
+        float startValue = label.color.a;
 
         while (elapsedTime < duration)
         {
@@ -225,7 +223,7 @@ public class SetToggle : MonoBehaviour {
             float newAlpha = Mathf.Lerp(startValue, endValue, elapsedTime / duration);
             // Color is a struct, so a new value is assigned that keeps the RGB and changes only
             // the alpha.
-            sr.color = new Color(sr.color.r, sr.color.g, sr.color.b, newAlpha);
+            label.color = new Color(label.color.r, label.color.g, label.color.b, newAlpha);
             yield return null;
         }
 
